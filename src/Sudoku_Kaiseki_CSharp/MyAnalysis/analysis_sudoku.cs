@@ -302,6 +302,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
         {
             int j;
             int k;
+            int l;
             bool bolFound;
 
             Row_Col_Value(y, x);
@@ -337,13 +338,11 @@ namespace Sudoku_Kaiseki.MyAnalysis
                         bolFound = false;
                         for (k = lngKRow; k <= (lngKRow + 2) && !bolFound; k++)
                         {
-                            int tmpK = k;
-                            int tmpL;
-                            for (tmpL = lngKCol; tmpL <= (lngKCol + 2); tmpL++)
+                            for (l = lngKCol; l <= (lngKCol + 2); l++)
                             {
-                                if (!((y == tmpK) & (x == tmpL)))
+                                if (!((y == k) & (x == l)))
                                 {
-                                    if (bolKNum[tmpK, tmpL, j])
+                                    if (bolKNum[k, l, j])
                                     {
                                         bolFound = true;
                                         break;
@@ -379,12 +378,9 @@ namespace Sudoku_Kaiseki.MyAnalysis
 
             for (i = LR; i <= (LR + 2); i++)
             {
-                int tmpI = i;
-                int tmpJ;
-
-                for (tmpJ = LC; tmpJ <= (LC + 2); tmpJ++)
+                for (j = LC; j <= (LC + 2); j++)
                 {
-                    bolKNum[tmpI, tmpJ, LV] = false;
+                    bolKNum[i, j, LV] = false;
                 }
             }
 
@@ -464,6 +460,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             int i;
             int j;
             int k;
+            int l;
             int lngTC1;
             int lngTC2;
             int lngTC3;
@@ -576,12 +573,11 @@ namespace Sudoku_Kaiseki.MyAnalysis
                     for (i = 1; i <= lngTLen; i++)
                     {
                         j = TWork % 10;
-                        for (int tmpK = lngKRow; tmpK <= (lngKRow + 2); tmpK++)
+                        for (k = lngKRow; k <= (lngKRow + 2); k++)
                         {
-                            int tmpL;
-                            for (tmpL = lngKCol; tmpL <= (lngKCol + 2); tmpL++)
+                            for (l = lngKCol; l <= (lngKCol + 2); l++)
                             {
-                                Join_Number(tmpK, tmpL, j, Y_K);
+                                Join_Number(k, l, j, Y_K);
                             }
                         }
                         TWork = (int)Math.Round(Conversion.Int(TWork / 10d));
@@ -632,6 +628,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             int k;
             int l;
             int m;
+            int n;
             bool bolFound;
 
             for (j = 1; j <= 9; j++)
@@ -671,14 +668,12 @@ namespace Sudoku_Kaiseki.MyAnalysis
                 {
                     for (l = 1; l <= 7; l += 3)
                     {
-                        int tmpL;
-
                         bolFound = false;
-                        for (tmpL = k; tmpL <= (k + 2) && !bolFound; tmpL++)
+                        for (m = k; m <= (k + 2) && !bolFound; m++)
                         {
-                            for (m = l; m <= (l + 2); m++)
+                            for (n = l; n <= (l + 2); n++)
                             {
-                                if (bolKNum[tmpL, m, j])
+                                if (bolKNum[m, n, j])
                                 {
                                     bolFound = true;
                                     break;
@@ -697,10 +692,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
 
         private void Katei_Check(bool f)
         {
-            int i;
-
-            i = typSep[lngExStage].Value[lngKMinY, lngKMinX];
-            lngKP = i;
+            lngKP = typSep[lngExStage].Value[lngKMinY, lngKMinX];
 
             lngKI = typSep[lngExStage].Count[lngKMinY, lngKMinX] + 1;
 
