@@ -526,7 +526,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                             Join_Number(k, x, j, Y_K);
                         }
 
-                        TWork = (int)Math.Round(Conversion.Int(TWork / 10d));
+                        TWork = TWork / 10;
                     }
                 }
             }
@@ -544,7 +544,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                         {
                             Join_Number(y, k, j, Y_K);
                         }
-                        TWork = (int)Math.Round(Conversion.Int(TWork / 10d));
+                        TWork = TWork / 10;
                     }
                 }
             }
@@ -580,7 +580,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                                 Join_Number(k, l, j, Y_K);
                             }
                         }
-                        TWork = (int)Math.Round(Conversion.Int(TWork / 10d));
+                        TWork = TWork / 10;
                     }
                 }
             }
@@ -779,7 +779,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                             lngTDigit = tmp % 10;
                             bolKNum[i, j, lngTDigit] = true;
 
-                            tmp = (int)Math.Round(Conversion.Int(tmp / 10d));
+                            tmp = tmp / 10;
                         }
                     }
                 }
