@@ -150,7 +150,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                             {
                                 for (m = lngKCol; m <= (lngKCol + 2); m++)
                                 {
-                                    if (!((j == l) | (k == m)))
+                                    if (!((j == l) || (k == m)))
                                     {
                                         if (lngKTNum == lngS[l, m])
                                         {
@@ -340,7 +340,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
                         {
                             for (l = lngKCol; l <= (lngKCol + 2); l++)
                             {
-                                if (!((y == k) & (x == l)))
+                                if (!((y == k) && (x == l)))
                                 {
                                     if (bolKNum[k, l, j])
                                     {
@@ -446,7 +446,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
 
         private void MinY_MinX(int y, int x, int TNum)
         {
-            if ((9 < TNum) && ((lngKMin == 0) | (TNum < lngKMin)))
+            if ((9 < TNum) && ((lngKMin == 0) || (TNum < lngKMin)))
             {
                 lngKMin = TNum;
                 lngKMinY = y;
