@@ -587,15 +587,15 @@ namespace Sudoku_Kaiseki.MyAnalysis
 
         }
 
-        private void Join_Number(int N1, int N2, int N3, int p)
+        private void Join_Number(int y, int x, int Digit, int Y_K)
         {
-            if ((9 < lngS[N1, N2]) && (p != lngS[N1, N2]))
+            if ((9 < lngS[y, x]) && (Y_K != lngS[y, x]))
             {
-                if (bolKNum[N1, N2, N3])
+                if (bolKNum[y, x, Digit])
                 {
                     bolConcatenation = true;
-                    bolKNum[N1, N2, N3] = false;
-                    lngS[N1, N2] = Join_Main(N1, N2);
+                    bolKNum[y, x, Digit] = false;
+                    lngS[y, x] = Join_Main(y, x);
                 }
             }
         }
@@ -690,7 +690,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             return false;
         }
 
-        private void Katei_Check(bool f)
+        private void Katei_Check(bool SmallLarge)
         {
             lngKP = typSep[lngExStage].Value[lngKMinY, lngKMinX];
 
@@ -703,7 +703,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             }
 
             typSep[lngExStage].Count[lngKMinY, lngKMinX] = lngKI;
-            Run_Katei(f);
+            Run_Katei(SmallLarge);
         }
 
         private void Back_Stage()
@@ -715,12 +715,12 @@ namespace Sudoku_Kaiseki.MyAnalysis
             typRedim(lngExStage + 1);
         }
 
-        private void Run_Katei(bool f)
+        private void Run_Katei(bool SmallLarge)
         {
             int i;
             int lngTNum;
 
-            if (f)
+            if (SmallLarge)
             {
                 lngTNum = Convert.ToInt32(Strings.Mid(Convert.ToString(lngKP), lngKI, 1));
             }
@@ -748,7 +748,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             int k;
             int lngTLen;
             int lngTDigit;
-            int tmp;
+            int lngTNum;
 
             lngKMin = 0;
             lngKBlank = 0;
@@ -759,27 +759,27 @@ namespace Sudoku_Kaiseki.MyAnalysis
                 for (j = 1; j <= 9; j++)
                 {
                     lngS[i, j] = typSep[lngExStage].Value[i, j];
-                    tmp = lngS[i, j];
-                    if (tmp == 0)
+                    lngTNum = lngS[i, j];
+                    if (lngTNum == 0)
                     {
                         lngKBlank += 1;
                     }
-                    else if (tmp < 10)
+                    else if (lngTNum < 10)
                     {
-                        bolKNum[i, j, tmp] = true;
+                        bolKNum[i, j, lngTNum] = true;
                     }
                     else
                     {
                         lngKBlank += 1;
-                        MinY_MinX(i, j, tmp);
-                        lngTLen = Convert.ToString(tmp).Length;
+                        MinY_MinX(i, j, lngTNum);
+                        lngTLen = Convert.ToString(lngTNum).Length;
 
                         for (k = 1; k <= lngTLen; k++)
                         {
-                            lngTDigit = tmp % 10;
+                            lngTDigit = lngTNum % 10;
                             bolKNum[i, j, lngTDigit] = true;
 
-                            tmp = tmp / 10;
+                            lngTNum = lngTNum / 10;
                         }
                     }
                 }
