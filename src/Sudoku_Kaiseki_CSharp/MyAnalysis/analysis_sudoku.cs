@@ -55,7 +55,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             bolKNum = new bool[10, 10, 10];
         }
 
-        private int Eqipment_K(int[,] lngRangeSudoku)
+        private int Equipment_K(int[,] lngRangeSudoku)
         {
             int i;
             int j;

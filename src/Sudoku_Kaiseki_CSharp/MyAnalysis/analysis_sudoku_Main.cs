@@ -9,7 +9,7 @@ namespace Sudoku_Kaiseki.MyAnalysis
             int lngTBlank;
 
             Initialize_K();
-            if (Eqipment_K(lngRangeS) == ERR_2)
+            if (Equipment_K(lngRangeS) == ERR_2)
             {
                 s = ERROR2;
                 return ERR_2;
